@@ -18,7 +18,7 @@ public class Director : MonoBehaviour
 
     public void SetEnabledState(GameObject target, bool enabledState)
     {
-       
+        target.SetActive(enabledState);
     }
 
 }

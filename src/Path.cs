@@ -6,7 +6,7 @@ public class Path : MonoBehaviour {
 	public Transform target;
 	public Transform[] PathUpdate;
 	
-	Transform[] pathItems = new Transform[5];
+	Transform[] pathItems = new Transform[4];
 
 	// Use this for initialization
 	void Start () {
@@ -17,6 +17,7 @@ public class Path : MonoBehaviour {
 		pathItems[1] = PathUpdate[1];
 		pathItems[2] = PathUpdate[2];
 		pathItems[3] = PathUpdate[3];
+		StartCoroutine("MovePath");
 	}
 
 	IEnumerator MovePath()

@@ -87,6 +87,8 @@ public class PositionFixed : MonoBehaviour {
 			col.gameObject.collider.enabled = false;
 
 		    this.gameObject.audio.Play();
+
+			col.gameObject.SendMessage("StopAnimation");
 		}
 		else
 		{

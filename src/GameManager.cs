@@ -1,0 +1,4 @@
+public class GameManager {
+
+	public static int ContadorPiezas;
+}
