@@ -46,6 +46,7 @@ public static class Program {
 
 	public static void Build () {
 		Engine.objects.Clear ();
+		Engine.coroutines.Clear ();
 		GameObject level = Make ("Level");
 		Truco truco = level.AddComponent<Truco> ();
 		AnimationDragon dragon = Solid ("Dragon", 0, 0, level).AddComponent<AnimationDragon> ();
