@@ -90,8 +90,7 @@ public static class Program {
 		GameObject musicFinal2 = Sound ("MusicFinal2");
 		GameObject musicEnd = Sound ("Music");
 		Make ("Principal").AddComponent<Renderer> ();
-		Texture bridge = new Texture ();
-		bridge.name = "puentelevantado_02";
+		Texture bridge = new Texture { name = "puentelevantado_02" };
 		for (int number = 1; number <= 9; number++) {
 			GameObject slot = Solid ("Slot" + number, number, 10, puzzle);
 			slot.AddComponent<AudioSource> ();

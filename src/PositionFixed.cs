@@ -5,7 +5,7 @@ public class PositionFixed : MonoBehaviour {
 
 	public string Tag;
 	bool key;
-	bool KeyFinal;
+	static bool KeyFinal;
 	public GameObject MusicLoop;
 	public GameObject MusicFinal1;
 	public GameObject MusicFinal2;
@@ -27,16 +27,17 @@ public class PositionFixed : MonoBehaviour {
 	void Start () {
 	
 		key = false;
-		// The shared piece count is static, so every slot resets it to zero when it starts.
+		// The piece count and KeyFinal are shared, so every slot resets them when it starts.
 		GameManager.ContadorPiezas = 0;
+		KeyFinal = false;
 
 	}
 	
 	// Update is called once per frame
 	void Update () {
 	
-		// Nine placed pieces finish the puzzle. KeyFinal stops Final from starting again on later
-		// frames while the count stays at 9.
+		// Nine placed pieces finish the puzzle. KeyFinal stops Final from starting again, in any
+		// slot, while the count stays at 9.
 		if(GameManager.ContadorPiezas == 9 && !KeyFinal)
 		{
 			KeyFinal = true;

@@ -35,7 +35,7 @@ public class ReturnPositionInitial : MonoBehaviour {
 		{
 			key = true;
 
-			StartCoroutine(ShakePositionAnimation());	
+			StartCoroutine("ShakePositionAnimation");	
 		}
 
 		yield return new WaitForSeconds(.7f);

@@ -85,6 +85,7 @@ public class GameTests {
 	public void RightPieceStays () {
 		Expect ("Bien\nCont:1\n", "click 200 100", "wait 0.1", "send Slot1 OnTriggerEnter Piece1");
 		Assert.Matches ("Piece1 position \\(1, 10, 0.*collider False.*\nSlot1.*collider False audio True", Run ("wait 3", "show Piece1", "show Slot1"));
+		Expect ("(2, 10,", "drag Piece2 4 4", "wait 0.7", "send Slot2 OnTriggerEnter Piece2", "wait 3", "show Piece2");
 	}
 
 	[Fact]

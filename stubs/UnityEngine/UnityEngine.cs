@@ -290,7 +290,7 @@ public class Camera : Behaviour {
 	}
 
 	public Ray ScreenPointToRay (Vector3 position) {
-		return new Ray (new Vector3 (position.x, position.y, 0));
+		return new Ray { origin = new Vector3 (position.x, position.y, 0) };
 	}
 }
 
@@ -315,10 +315,6 @@ public class Renderer : Component {
 public struct Ray {
 
 	public Vector3 origin;
-
-	public Ray (Vector3 origin) {
-		this.origin = origin;
-	}
 }
 
 public struct RaycastHit {
@@ -341,7 +337,6 @@ public static class Physics {
 	}
 }
 
-// Set by the host.
 public static class Input {
 
 	public static string keyHeld;
